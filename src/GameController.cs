@@ -533,6 +533,7 @@ public class GameController : MonoBehaviour
                         TouchSound();
                         touchIndexLst.Add(new INDEX(i, j));
                         DrawLineRenderer();
+                        DrawArrow();
                         // The letter comes from the GameObject name, which InstGO set.
                         resultStr += letters[i, j].name;
                         UpdateText(textFill, resultStr);
