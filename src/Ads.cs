@@ -58,7 +58,10 @@ public class Ads : MonoBehaviour {
 	 * Admob Interstial Ad
 	 */
 	public void RequestInterstitial() {
-		// Each call builds a new ad object, replacing any earlier one whether or not it was shown.
+		// Each call builds a new ad object, destroying any earlier one whether or not it was shown.
+		if (interstial != null) {
+			interstial.Destroy ();
+		}
 		this.interstial = new InterstitialAd (admobAdsId);
 		AdRequest request = new AdRequest.Builder().Build();
 		interstial.LoadAd(request);

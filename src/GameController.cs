@@ -686,10 +686,12 @@ public class GameController : MonoBehaviour
     {
         Common.ClickSound();
         int currHints = Common.GetIntVal(Common.CURR_HINTS);
-        // Spends one hint and solves the level at once. With no hints, nothing happens.
-        if (currHints > 0)
+        // Spends one hint and solves the level at once. With no hints, or once the level is solved,
+        // nothing happens.
+        if (currHints > 0 && touchAllowed)
         {
             Common.SetIntVal(Common.CURR_HINTS, currHints - 1);
+            UpdateText(textAnswerAvail, "Answer(" + (currHints - 1) + ")");
             touchAllowed = false;
             StartCoroutine(GameSuccess(0.2f));
         }

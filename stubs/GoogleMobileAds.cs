@@ -29,6 +29,11 @@ namespace GoogleMobileAds.Api
             Console.WriteLine("[ad] interstitial " + adUnitId);
             loaded = false;
         }
+
+        public void Destroy()
+        {
+            loaded = false;
+        }
     }
 
     public class AdRequest

@@ -135,6 +135,8 @@ public class GameTests
     {
         GameController game = Play(2, 2);
         Click("answer");
+        // A second tap on a solved level spends nothing and skips no level.
+        Click("answer");
         Assert.Equal(1, Common.GetIntVal(Common.CURR_HINTS));
         Assert.True(game.canvasGS.activeSelf);
         Assert.Equal(3, Common.GetIntVal(Common.CURR_LEVEl));
