@@ -3,10 +3,10 @@ using UnityEngine.SceneManagement;
 
 public class Common : MonoBehaviour {
 	/// <summary>
-	/// Highest level number; level progress is stored under CURR_LEVEl.
+	/// Highest level number; level progress is stored under CURR_LEVEL.
 	/// </summary>
 	public static int MAX_LEVEL = 302;
-	public static string CURR_LEVEl = "CURR_LEVEL";
+	public static string CURR_LEVEL = "CURR_LEVEL";
 	public static string CURR_HINTS = "CURR_HINTS";
 	public static string GAME_BEGAN = "GAME_BEGAN";
 

@@ -90,12 +90,12 @@ public class GameController : MonoBehaviour
         // null here.
         ResetTouchArr(max_row, max_col);
 
-        int currLevel = Common.GetIntVal(Common.CURR_LEVEl);
+        int currLevel = Common.GetIntVal(Common.CURR_LEVEL);
         // Progress wraps back to the first level once it reaches MAX_LEVEL.
         if (currLevel >= Common.MAX_LEVEL)
         {
             currLevel = 0;
-            Common.SetIntVal(Common.CURR_LEVEl, currLevel);
+            Common.SetIntVal(Common.CURR_LEVEL, currLevel);
         }
         string inputStr = ReadAllLines(texAsset, currLevel);
         // Each level line is "answer-clue". The line must contain a '-', or arrStr[1] throws.
@@ -372,11 +372,11 @@ public class GameController : MonoBehaviour
         yield return new WaitForSeconds(waitTime);
         // Saves the next level index. The solved level's 1-based number is old index + 1, the same
         // value that is shown.
-        int currLevel = Common.GetIntVal(Common.CURR_LEVEl) + 1;
+        int currLevel = Common.GetIntVal(Common.CURR_LEVEL) + 1;
         canvasGS.gameObject.SetActive(true);
         UpdateText(textWords, modelStr + " vs. " + keyStr);
         UpdateText(textLevel, currLevel.ToString());
-        Common.SetIntVal(Common.CURR_LEVEl, currLevel);
+        Common.SetIntVal(Common.CURR_LEVEL, currLevel);
         // RndInt(1, 3) gives 1 or 2, so the ad waits 0.1 or 0.2 s.
         StartCoroutine(ShowAds(RndInt(1, 3) / 10f));
     }

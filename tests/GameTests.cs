@@ -26,7 +26,7 @@ public class GameTests
     private static void Start(int began, int level, int hints)
     {
         Common.SetIntVal(Common.GAME_BEGAN, began);
-        Common.SetIntVal(Common.CURR_LEVEl, level);
+        Common.SetIntVal(Common.CURR_LEVEL, level);
         Common.SetIntVal(Common.CURR_HINTS, hints);
         SceneManager.LoadScene("StartScene");
         MonoBehaviour.RunFrame();
@@ -115,7 +115,7 @@ public class GameTests
         Assert.True(game.canvasGS.activeSelf);
         Assert.Equal(level[1] + " vs. " + level[0], game.textWords.text);
         Assert.Equal("5", game.textLevel.text);
-        Assert.Equal(5, Common.GetIntVal(Common.CURR_LEVEl));
+        Assert.Equal(5, Common.GetIntVal(Common.CURR_LEVEL));
         Assert.Contains("[ad] interstitial", console.ToString());
         // Arrow index by step: right, down, left, up, up-right, down-right, down-left, up-left.
         (int, int)[] steps = { (0, 1), (1, 0), (0, -1), (-1, 0), (-1, 1), (1, 1), (1, -1), (-1, -1) };
@@ -127,7 +127,7 @@ public class GameTests
         Assert.All(Host.Grid().Cast<GameObject>(), tile => Assert.Same(Host.TileSprite, tile.GetComponent<SpriteRenderer>().sprite));
         Assert.Empty(Arrows());
         Assert.False(game.canvasGS.activeSelf);
-        Assert.Equal(4, Common.GetIntVal(Common.CURR_LEVEl));
+        Assert.Equal(4, Common.GetIntVal(Common.CURR_LEVEL));
     }
 
     [Fact]
@@ -139,13 +139,13 @@ public class GameTests
         Click("answer");
         Assert.Equal(1, Common.GetIntVal(Common.CURR_HINTS));
         Assert.True(game.canvasGS.activeSelf);
-        Assert.Equal(3, Common.GetIntVal(Common.CURR_LEVEl));
+        Assert.Equal(3, Common.GetIntVal(Common.CURR_LEVEL));
 
         game = Play(2, 0);
         Click("answer");
         Assert.Equal(0, Common.GetIntVal(Common.CURR_HINTS));
         Assert.False(game.canvasGS.activeSelf);
-        Assert.Equal(2, Common.GetIntVal(Common.CURR_LEVEl));
+        Assert.Equal(2, Common.GetIntVal(Common.CURR_LEVEL));
     }
 
     [Fact]
@@ -181,7 +181,7 @@ public class GameTests
         Click("answer");
         Click("next");
         Assert.Equal("1", GameController.Inst.textGameLevel.text);
-        Assert.Equal(0, Common.GetIntVal(Common.CURR_LEVEl));
+        Assert.Equal(0, Common.GetIntVal(Common.CURR_LEVEL));
     }
 
     [Fact]
