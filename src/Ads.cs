@@ -11,7 +11,7 @@ public class Ads : MonoBehaviour {
 	private bool testMode;
 	private string gameId;
 	private string admobAdsId;
-	private InterstitialAd interstial;
+	private InterstitialAd interstitial;
 	public static Ads instance;
 
 	private string androidGameId = "YOUR_ANDROID_UNITY_GAME_ID";
@@ -55,22 +55,22 @@ public class Ads : MonoBehaviour {
 	}
 
 	/**
-	 * Admob Interstial Ad
+	 * Admob Interstitial Ad
 	 */
 	public void RequestInterstitial() {
 		// Each call builds a new ad object, destroying any earlier one whether or not it was shown.
-		if (interstial != null) {
-			interstial.Destroy ();
+		if (interstitial != null) {
+			interstitial.Destroy ();
 		}
-		this.interstial = new InterstitialAd (admobAdsId);
+		this.interstitial = new InterstitialAd (admobAdsId);
 		AdRequest request = new AdRequest.Builder().Build();
-		interstial.LoadAd(request);
+		interstitial.LoadAd(request);
 	}
 
 	public void ShowInterstitial() {
-		// Throws if RequestInterstitial has not run first, because interstial is still null.
-		if (interstial.IsLoaded ()) {
-			interstial.Show ();
+		// Throws if RequestInterstitial has not run first, because interstitial is still null.
+		if (interstitial.IsLoaded ()) {
+			interstitial.Show ();
 		}
 	}
 
