@@ -97,7 +97,7 @@ public class GameController : MonoBehaviour
             currLevel = 0;
             Common.SetIntVal(Common.CURR_LEVEL, currLevel);
         }
-        string inputStr = ReadAllLines(texAsset, currLevel);
+        string inputStr = ReadLineAt(texAsset, currLevel);
         // Each level line is "answer-clue". The line must contain a '-', or arrStr[1] throws.
         string[] arrStr = inputStr.Split('-');
         modelStr = arrStr[1];
@@ -124,13 +124,13 @@ public class GameController : MonoBehaviour
         // The walk can stop short at a dead end. It is retried until it covers the whole word,
         // giving up after 501 retries.
         List<INDEX> indexLst = DFS(keyStr.Length);
-        int nIni = 0;
+        int retries = 0;
         while (indexLst.Count < keyStr.Length)
         {
-            nIni++;
+            retries++;
             Debug.Log("Re-Random.");
             indexLst = DFS(keyStr.Length);
-            if (nIni > 500)
+            if (retries > 500)
             {
                 break;
             }
@@ -206,7 +206,7 @@ public class GameController : MonoBehaviour
         {
             INDEX indexTemp = searchLst[searchLst.Count - 1];
             List<INDEX> neighborLst = GetNeighbors(indexTemp.i, indexTemp.j);
-            RevSameIndexFromNeighborLst(searchLst, neighborLst);
+            RemoveSameIndexFromNeighborLst(searchLst, neighborLst);
             if (neighborLst.Count > 0)
             {
                 int rndNeighbor = RndInt(0, neighborLst.Count);
@@ -217,7 +217,7 @@ public class GameController : MonoBehaviour
     }
 
     // Remove same index in neighborLst
-    private void RevSameIndexFromNeighborLst(List<INDEX> _searchingLst, List<INDEX> _neighborLst)
+    private void RemoveSameIndexFromNeighborLst(List<INDEX> _searchingLst, List<INDEX> _neighborLst)
     {
         // The count is taken before any removal. j only advances when nothing was removed at j, so
         // removing never skips the next element.
@@ -225,17 +225,17 @@ public class GameController : MonoBehaviour
         int j = 0;
         for (int i = 0; i < count; i++)
         {
-            bool isSamed = false;
+            bool isSame = false;
             for (int n = 0; n < _searchingLst.Count; n++)
             {
                 if (IsSameIndex(_searchingLst[n], _neighborLst[j]))
                 {
-                    isSamed = true;
+                    isSame = true;
                     _neighborLst.RemoveAt(j);
                     break;
                 }
             }
-            if (!isSamed)
+            if (!isSame)
             {
                 j++;
             }
@@ -262,10 +262,10 @@ public class GameController : MonoBehaviour
         {
             for (int l = j - 1; l <= j + 1; l++)
             {
-                bool isValid1 = k >= 0 && k < max_row;
-                bool isValid2 = l >= 0 && l < max_col;
-                bool isValid3 = k == i && l == j;
-                if (isValid1 && isValid2 && !isValid3)
+                bool rowInGrid = k >= 0 && k < max_row;
+                bool colInGrid = l >= 0 && l < max_col;
+                bool isCentre = k == i && l == j;
+                if (rowInGrid && colInGrid && !isCentre)
                 {
                     neighborLst.Add(new INDEX(k, l));
                 }
@@ -607,8 +607,8 @@ public class GameController : MonoBehaviour
     private void ResetLineRenderer()
     {
         lineRenderer.positionCount = 0;
-        int lineCount = arrowInstLst.Count;
-        for (int i = 0; i < lineCount; i++)
+        int arrowCount = arrowInstLst.Count;
+        for (int i = 0; i < arrowCount; i++)
         {
             // Always takes the front element while the count is fixed, so removal never shifts an
             // index still to be read.
@@ -625,16 +625,16 @@ public class GameController : MonoBehaviour
     }
 
     #region Read line in text file
-    private string ReadAllLines(TextAsset textFile, int pos)
+    private string ReadLineAt(TextAsset textFile, int pos)
     {
         // Stripping "\r" lets files with CRLF line endings work. pos must be below the line count.
         // A trailing newline adds an empty last entry.
-        string[] allLineTemp = textFile.text.Split('\n');
-        for (int i = 0; i < allLineTemp.Length; i++)
+        string[] allLines = textFile.text.Split('\n');
+        for (int i = 0; i < allLines.Length; i++)
         {
-            allLineTemp[i] = allLineTemp[i].Replace("\n", string.Empty).Replace("\r", string.Empty);
+            allLines[i] = allLines[i].Replace("\n", string.Empty).Replace("\r", string.Empty);
         }
-        return allLineTemp[pos];
+        return allLines[pos];
     }
     #endregion
 
