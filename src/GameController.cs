@@ -281,8 +281,7 @@ public class GameController : MonoBehaviour
 
     private string RndLetter()
     {
-        // Picks 0..25, matching the 26 entries of alphabet.
-        int rndPos = UnityEngine.Random.Range(0, 26);
+        int rndPos = UnityEngine.Random.Range(0, alphabet.Length);
         return alphabet[rndPos];
     }
 
@@ -600,7 +599,7 @@ public class GameController : MonoBehaviour
         lineRenderer.positionCount = touchIndexLst.Count;
         for (int i = 0; i < touchIndexLst.Count; i++)
         {
-            lineRenderer.SetPosition(i, gPosArr[touchIndexLst[i].i, touchIndexLst[i].j] + new Vector2(0, 0));
+            lineRenderer.SetPosition(i, gPosArr[touchIndexLst[i].i, touchIndexLst[i].j]);
         }
     }
 
